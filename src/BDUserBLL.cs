@@ -105,8 +105,12 @@ namespace BELVIDEX.RENVETRO.BLL
 		/// </summary>
 		public List<BELVIDEX.RENVETRO.Model.BDUserModel> GetModelList(string strWhere)
 		{
-			return null;
-			
+			List<BELVIDEX.RENVETRO.Model.BDUserModel> modelList = new List<BELVIDEX.RENVETRO.Model.BDUserModel>();
+			foreach (DataRow row in dal.GetList(strWhere).Tables[0].Rows)
+			{
+				modelList.Add(dal.DataRowToModel(row));
+			}
+			return modelList;
 		}
 		public DataTable GetBendData(string strWhere)
 		{
