@@ -37,7 +37,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool CheckMC(string BUM_MC)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from BD_DEPARTMENT where BUM_MC = $1", BUM_MC)) > 0;
+			return Any("BUM_MC = $1", BUM_MC);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool Exists(decimal JSD_ID, decimal MNU_ID)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from BD_ROLEMENU where JSD_ID = $1 and MNU_ID = $2", JSD_ID, MNU_ID)) > 0;
+			return Any("JSD_ID = $1 and MNU_ID = $2", JSD_ID, MNU_ID);
 		}
 
 		/// <summary>
@@ -43,8 +43,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public BDRoleMenuModel GetModel(decimal JSD_ID, decimal MNU_ID)
 		{
-			DataTable dt = DbHelper.Query("select * from BD_ROLEMENU where JSD_ID = $1 and MNU_ID = $2", JSD_ID, MNU_ID).Tables[0];
-			return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : null;
+			return FirstModel("JSD_ID = $1 and MNU_ID = $2", JSD_ID, MNU_ID);
 		}
 
 		/// <summary>

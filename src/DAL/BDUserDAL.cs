@@ -17,8 +17,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public BDUserModel GetModel(string userCode)
 		{
-			DataTable dt = DbHelper.Query("select * from BD_USER where USE_CODE = $1", userCode).Tables[0];
-			return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : null;
+			return FirstModel("USE_CODE = $1", userCode);
 		}
 
 		/// <summary>
@@ -35,7 +34,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool CheckCode(string USE_CODE)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from BD_USER where USE_CODE = $1", USE_CODE)) > 0;
+			return Any("USE_CODE = $1", USE_CODE);
 		}
 
 		/// <summary>
@@ -43,7 +42,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool CheckCode(string USE_CODE, string Cur_USE_ID)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from BD_USER where USE_CODE = $1 and USE_ID <> $2", USE_CODE, int.Parse(Cur_USE_ID))) > 0;
+			return Any("USE_CODE = $1 and USE_ID <> $2", USE_CODE, int.Parse(Cur_USE_ID));
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool Exists(TKey key)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from " + TableName + " where " + KeyName + " = $1", key)) > 0;
+			return Any(KeyName + " = $1", key);
 		}
 
 		/// <summary>
@@ -72,8 +72,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public T GetModel(TKey key)
 		{
-			DataTable dt = DbHelper.Query("select * from " + TableName + " where " + KeyName + " = $1", key).Tables[0];
-			return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : default(T);
+			return FirstModel(KeyName + " = $1", key);
 		}
 
 		/// <summary>
@@ -162,6 +161,23 @@ namespace BELVIDEX.RENVETRO.DAL
 		protected static int NextOf(string FieldName, string TableName)
 		{
 			return Convert.ToInt32(DbHelper.GetSingle("select coalesce(max(" + FieldName + "), 0) + 1 from " + TableName));
+		}
+
+		/// <summary>
+		/// 是否有记录符合条件 condition (值为 $1, $2, …)
+		/// </summary>
+		protected bool Any(string condition, params object[] values)
+		{
+			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from " + TableName + " where " + condition, values)) > 0;
+		}
+
+		/// <summary>
+		/// 符合条件 condition 的第一条记录的实体, 没有时为null
+		/// </summary>
+		protected T FirstModel(string condition, params object[] values)
+		{
+			DataTable dt = DbHelper.Query("select * from " + TableName + " where " + condition, values).Tables[0];
+			return dt.Rows.Count > 0 ? DataRowToModel(dt.Rows[0]) : default(T);
 		}
 
 		protected static string Where(string strWhere)

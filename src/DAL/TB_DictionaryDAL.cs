@@ -2,7 +2,6 @@ namespace BELVIDEX.RENVETRO.DAL
 {
 	using BELVIDEX.RENVETRO.IDAL;
 	using BELVIDEX.RENVETRO.Model;
-	using System;
 	using System.Data;
 
 	/// <summary>
@@ -33,7 +32,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool Exists(string JH)
 		{
-			return Convert.ToInt32(DbHelper.GetSingle("select count(1) from TB_DJSKCB where JH = $1", JH)) > 0;
+			return Any("JH = $1", JH);
 		}
 
 		/// <summary>

@@ -22,11 +22,9 @@ namespace Maticsoft.Common
 		/// </summary>
 		public static void SetCache(string CacheKey, object objObject, DateTime absoluteExpiration, TimeSpan slidingExpiration)
 		{
-			CacheItemPolicy policy = new CacheItemPolicy { AbsoluteExpiration = absoluteExpiration };
-			if (slidingExpiration != TimeSpan.Zero)
-			{
-				policy = new CacheItemPolicy { SlidingExpiration = slidingExpiration };
-			}
+			CacheItemPolicy policy = slidingExpiration == TimeSpan.Zero
+				? new CacheItemPolicy { AbsoluteExpiration = absoluteExpiration }
+				: new CacheItemPolicy { SlidingExpiration = slidingExpiration };
 			MemoryCache.Default.Set(CacheKey, objObject, policy);
 		}
 	}
