@@ -72,9 +72,9 @@ namespace BELVIDEX.RENVETRO.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(DJID);
 				try
 				{
-					objModel = dal.GetModel(DJID);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

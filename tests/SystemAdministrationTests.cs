@@ -1,4 +1,5 @@
 using BELVIDEX.RENVETRO.BLL;
+using BELVIDEX.RENVETRO.DAL;
 using BELVIDEX.RENVETRO.Model;
 using System.Collections;
 using System.Data;
@@ -17,6 +18,16 @@ namespace BELVIDEX.RENVETRO.Tests
 		private static void AddUser(int id, string code, string pwd, int department, int role, int state)
 		{
 			Assert.True(new BDUserBLL().Add(new BDUserModel { USE_ID = id, USE_CODE = code, USE_MC = code.ToUpper(), USE_PWD = pwd, BUM_ID = department, JSE_ID = role, USE_ZT = state }));
+		}
+
+		/// <summary>
+		/// 表暂时不在时读取失败: 应抛出, 不当作没有记录
+		/// </summary>
+		private static void AssertLoadFailsWithoutTable(string table, System.Action load)
+		{
+			DbHelper.ExecuteSql("alter table " + table + " rename to " + table + "_OFF");
+			try { Assert.ThrowsAny<System.Exception>(load); }
+			finally { DbHelper.ExecuteSql("alter table " + table + "_OFF rename to " + table); }
 		}
 
 		[Fact]
@@ -63,6 +74,7 @@ namespace BELVIDEX.RENVETRO.Tests
 			Assert.Equal(2, users.GetModel("li").USE_ID);
 			Assert.Null(users.GetModel("zhao"));
 			Assert.Equal("ZHANG", users.GetModelByCache(1).USE_MC);
+			AssertLoadFailsWithoutTable("BD_USER", () => users.GetModelByCache(4));
 			Assert.Equal(new[] { "li" }, users.GetModelList("USE_ZT = 0").Select(u => u.USE_CODE));
 			DataTable bound = users.GetBendData("USE_ID = 1");
 			Assert.Equal("设计室", bound.Rows[0]["BUM_MC"]);
@@ -171,6 +183,7 @@ namespace BELVIDEX.RENVETRO.Tests
 			Assert.True(bll.Update(new BDPOVERMACHINEModel { DJID = 2, MC = "燃气机" }));
 			Assert.Equal("燃气机", bll.GetModelByCache(2).MC);
 			Assert.Null(bll.GetModelByCache(3));
+			AssertLoadFailsWithoutTable("BD_POVERMACHINE", () => bll.GetModelByCache(4));
 			Assert.Equal(new[] { "柴油机" }, bll.GetModelList("DJID < 2").Select(m => m.MC));
 			Assert.Equal(2, bll.GetAllList().Tables[0].Rows.Count);
 			Assert.Equal(2, bll.GetRecordCount(""));
