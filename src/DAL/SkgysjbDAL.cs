@@ -176,7 +176,7 @@ namespace BELVIDEX.RENVETRO.DAL
 		/// </summary>
 		public bool SH(int ID, int OK, string SHWTGYY, string SHR)
 		{
-			return DbHelper.ExecuteSql("update SKGYSJB set SHZT = $2, SHWTGYY = $3, SHR = $4 where ID = $1", (decimal)ID, OK, SHWTGYY, SHR) > 0;
+			return DbHelper.ExecuteSql("update SKGYSJB set SHZT = $2, SHWTGYY = $3, SHR = $4 where ID = $1", ID, OK, SHWTGYY, SHR) > 0;
 		}
 
 		public DataTable GetData(string strSQL)

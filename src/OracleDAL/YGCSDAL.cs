@@ -16,7 +16,7 @@ namespace BELVIDEX.RENVETRO.OracleDAL
 		/// </summary>
 		public DataTable QueryBySkgysjbId(int skgysjbId)
 		{
-			return DbHelper.Query("select * from YGCS where SKGYSJB_ID = $1 order by KC", (decimal)skgysjbId).Tables[0];
+			return DbHelper.Query("select * from YGCS where SKGYSJB_ID = $1 order by KC", skgysjbId).Tables[0];
 		}
 
 		/// <summary>
