@@ -12,6 +12,8 @@ if ! "$BIN/pg_isready" -q -h localhost -p 5432; then
 		mkdir -p "$DATA" && chown postgres "$DATA"
 		runuser -u postgres -- "$BIN/initdb" -D "$DATA" -A trust -U postgres >/dev/null
 	fi
+	# 上次会话留下的锁文件: 其中的进程号可能已被别的进程占用, 服务器未应答即视为失效
+	rm -f "$DATA/postmaster.pid" "$DATA/.s.PGSQL.5432.lock"
 	runuser -u postgres -- "$BIN/pg_ctl" -D "$DATA" -o "-p 5432 -k $DATA" -l "$DATA/server.log" -w start >/dev/null
 fi
 PSQL="$BIN/psql -h localhost -p 5432 -U postgres -v ON_ERROR_STOP=1 -q"
